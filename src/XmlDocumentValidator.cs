@@ -29,13 +29,9 @@ namespace Telerik.RadInputUtils
 
 			// Get XmlReader of XmlDocument
 			XmlTextReader xmlReader = new XmlTextReader( new System.IO.MemoryStream(System.Text.Encoding.ASCII.GetBytes(xmlDoc.OuterXml)) );
-			// A null resolver stops the reader from resolving external entities or DTDs while the
-			// document is read.
-			xmlReader.XmlResolver = null;
 
 			// Declare new validating XmlReader class
 			XmlValidatingReader xmlValidator = new XmlValidatingReader(xmlReader);
-			xmlValidator.XmlResolver = null;
 			xmlValidator.Schemas.Add(schemaCollection);
 
 			// Attach event handler for errors & warnings

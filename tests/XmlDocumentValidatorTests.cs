@@ -1,0 +1,37 @@
+using System.IO;
+using System.Xml;
+using Telerik.RadInputUtils;
+using Xunit;
+
+public class XmlDocumentValidatorTests {
+	private const string Schema = "<xs:schema xmlns:xs='http://www.w3.org/2001/XMLSchema'><xs:element name='quantity' type='xs:int' /></xs:schema>";
+
+	private static bool Validate(XmlDocumentValidator validator, string xml) {
+		XmlDocument document = new XmlDocument();
+		document.LoadXml(xml);
+		return validator.ValidateDocument(document, new XmlTextReader(new StringReader(Schema)));
+	}
+
+	[Fact]
+	public void MatchingDocumentIsValid() {
+		XmlDocumentValidator validator = new XmlDocumentValidator();
+		Assert.True(Validate(validator, "<quantity>3</quantity>"));
+		Assert.Equal("", validator.LastValidationMessage);
+		Assert.False(validator.LastValidationFailed);
+	}
+
+	[Fact]
+	public void WrongTypeIsInvalidAndNamesTheElement() {
+		XmlDocumentValidator validator = new XmlDocumentValidator();
+		Assert.False(Validate(validator, "<quantity>three</quantity>"));
+		Assert.Contains("'quantity'", validator.LastValidationMessage);
+	}
+
+	[Fact]
+	public void FailureIsClearedByTheNextCall() {
+		XmlDocumentValidator validator = new XmlDocumentValidator();
+		Validate(validator, "<quantity>three</quantity>");
+		Assert.True(Validate(validator, "<quantity>3</quantity>"));
+		Assert.Equal("", validator.LastValidationMessage);
+	}
+}
