@@ -28,7 +28,7 @@ namespace Telerik.RadInputUtils
 			schemaCollection.Add("", (XmlReader)xsdDoc);
 
 			// Get XmlReader of XmlDocument
-			XmlTextReader xmlReader = new XmlTextReader( new System.IO.MemoryStream(System.Text.Encoding.ASCII.GetBytes(xmlDoc.OuterXml)) );
+			XmlTextReader xmlReader = new XmlTextReader( new System.IO.StringReader(xmlDoc.OuterXml) );
 
 			// Declare new validating XmlReader class
 			XmlValidatingReader xmlValidator = new XmlValidatingReader(xmlReader);

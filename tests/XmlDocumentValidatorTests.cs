@@ -4,7 +4,7 @@ using Telerik.RadInputUtils;
 using Xunit;
 
 public class XmlDocumentValidatorTests {
-	private const string Schema = "<xs:schema xmlns:xs='http://www.w3.org/2001/XMLSchema'><xs:element name='quantity' type='xs:int' /></xs:schema>";
+	private const string Schema = "<xs:schema xmlns:xs='http://www.w3.org/2001/XMLSchema'><xs:element name='quantity' type='xs:int' /><xs:element name='name'><xs:simpleType><xs:restriction base='xs:string'><xs:enumeration value='café' /></xs:restriction></xs:simpleType></xs:element></xs:schema>";
 
 	private static bool Validate(XmlDocumentValidator validator, string xml) {
 		XmlDocument document = new XmlDocument();
@@ -18,6 +18,7 @@ public class XmlDocumentValidatorTests {
 		Assert.True(Validate(validator, "<quantity>3</quantity>"));
 		Assert.Equal("", validator.LastValidationMessage);
 		Assert.False(validator.LastValidationFailed);
+		Assert.True(Validate(validator, "<name>café</name>"));
 	}
 
 	[Fact]
