@@ -25,7 +25,7 @@ namespace Telerik.RadInputUtils
 
 			// Load schema into schema collection
 			XmlSchemaCollection schemaCollection = new XmlSchemaCollection();
-			schemaCollection.Add("", (XmlReader)xsdDoc);
+			schemaCollection.Add("", xsdDoc);
 
 			// Get XmlReader of XmlDocument
 			XmlTextReader xmlReader = new XmlTextReader( new System.IO.StringReader(xmlDoc.OuterXml) );
